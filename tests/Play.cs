@@ -17,6 +17,26 @@ public static class Play {
         Engine.Load(scene);
     }
 
+    /// <summary>The run scene started, with its first floor made long enough that no other floor comes.</summary>
+    public static mainAttributes Run() {
+        Load("run");
+        Scenes.Wait(1);
+        Named("firstFloor").GetComponent<BoxCollider2D>().size = new Vector2(1000, 2);
+        return Find<mainAttributes>();
+    }
+
+    /// <summary>A copy of one of the run scene's prefabs (floor1 carries them all).</summary>
+    public static GameObject Place(string prefab, float x, float y) {
+        GameObject floor = Find<floorGenerator>().floors1;
+        GameObject original = prefab == "spear" ? floor.GetComponent<itemGenerator>().spear
+            : prefab == "wheel" ? floor.GetComponent<itemGenerator>().wheel
+            : prefab == "lollipop" ? floor.GetComponent<caloriesGenerator>().lollipop
+            : floor.GetComponent<caloriesGenerator>().balloon;
+        return Object.Instantiate(original, new Vector3(x, y, 0), Quaternion.identity);
+    }
+
+    public static string Clip(Component c) => c.GetComponent<Animator>().GetCurrentAnimatorClipInfo(0)[0].clip.name;
+
     public static T Find<T>() where T : Component => Object.FindObjectsOfType<T>().FirstOrDefault();
 
     public static GameObject Named(string name) => Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).FirstOrDefault(g => g.name == name);
