@@ -73,13 +73,15 @@ public static class Scenes {
         balloonState.angryBalloon = new Sprite("angryBalloon");
         balloonState.fire = Obj("fire", 0, -1, "fire", balloon);
         balloonState.angryBubbles = Obj("angryBubbles", 0.5f, 1, "angryBubbles", balloon);
+        balloonState.fire.SetActive(false);
+        balloonState.angryBubbles.SetActive(false);
 
         GameObject generator = Obj("floorGenerator", 0, 0);
         generator.tag = "floorGenerator";
         floorGenerator floors = generator.AddComponent<floorGenerator>();
-        floors.floors1 = Floor("floor1", 30, spear, wheel, lollipop, balloon);
-        floors.floors2 = Floor("floor2", 12, spear, wheel, lollipop, balloon);
-        floors.floors3 = Floor("floor3", 18, spear, wheel, lollipop, balloon);
+        floors.floors1 = Floor("floor1", 30, true, spear, wheel, lollipop, balloon);
+        floors.floors2 = Floor("floor2", 12, false, spear, wheel, lollipop, balloon);
+        floors.floors3 = Floor("floor3", 18, false, spear, wheel, lollipop, balloon);
         GameObject firstFloor = Obj("firstFloor", -12, -4, "floor");
         firstFloor.tag = "floor";
         Box(firstFloor, 30, 2).offset = new Vector2(15, 0);
@@ -126,13 +128,13 @@ public static class Scenes {
         return item;
     }
 
-    /// <summary>A floor's box starts at its position, which is its left end.</summary>
-    private static GameObject Floor(string name, float width, GameObject spear, GameObject wheel, GameObject lollipop, GameObject balloon) {
+    /// <summary>A floor's box starts at its position, which is its left end; short floors pick their own height.</summary>
+    private static GameObject Floor(string name, float width, bool moving, GameObject spear, GameObject wheel, GameObject lollipop, GameObject balloon) {
         GameObject floor = Prefab(name, 0, 0, "floor");
         floor.tag = "floor";
         floor.GetComponent<SpriteRenderer>().size = new Vector2(width, 2);
         Box(floor, width, 2).offset = new Vector2(width / 2, 0);
-        if (name == "floor1") {
+        if (moving) {
             floor.AddComponent<floorMoving>();
         }
         else {
