@@ -68,7 +68,7 @@ namespace UnityEngine {
         }
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
 
     public struct Touch {
         public Vector2 position;
