@@ -261,7 +261,6 @@ public static class Scenes {
     public static void Tap(float x, float y) {
         Touch(TouchPhase.Began, x, y);
         Touch(TouchPhase.Ended, x, y);
-        Input.touches = new Touch[0];
     }
 
     /// <summary>Begins at the first point, moves to the second on the next step, ends there on the one after.</summary>
@@ -269,7 +268,6 @@ public static class Scenes {
         Touch(TouchPhase.Began, x1, y1);
         Touch(TouchPhase.Moved, x2, y2);
         Touch(TouchPhase.Ended, x2, y2);
-        Input.touches = new Touch[0];
     }
 
     private static void Touch(TouchPhase phase, float x, float y) {
