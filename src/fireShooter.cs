@@ -24,7 +24,7 @@ public class fireShooter : MonoBehaviour {
             // Fireballs always fly at 15 units per second.
             fireBall.GetComponent<Rigidbody2D>().velocity = 15.0f * velocity;
             Vector3 eular = fireBall.transform.localRotation.eulerAngles;
-            eular.z = Mathf.Atan(velocity.y / velocity.x);
+            eular.z = Mathf.Atan2(velocity.y, velocity.x);
             // Converts radians to degrees using 3.14 for pi; the +90 offsets the sprite's resting
             // orientation.
             fireBall.transform.Rotate(0, 0, eular.z / 3.14f * 180.0f + 90);

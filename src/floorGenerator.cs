@@ -23,8 +23,8 @@ public class floorGenerator : MonoBehaviour
     }
 
     public void generate() {
-        // Flooring the float range picks one of the three floor prefabs.
-        int random = Mathf.FloorToInt(Random.Range(0.0f, 3.0f));
+        // The integer Range gives 0, 1 or 2 and picks one of the three floor prefabs.
+        int random = Random.Range(0, 3);
         // New floors always appear at x = 11.75, the spawn point floorMoving measures against.
         Instantiate(floors[random], new Vector3(11.75f, -4.0f, 0.0f), Quaternion.identity);
     }

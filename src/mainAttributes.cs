@@ -165,9 +165,8 @@ public class mainAttributes : MonoBehaviour
                 if (hit.collider.tag == "floor")
                 {
                     jumping = false;
+                    break;
                 }
-                // Only the first hit is examined; later hits are never checked for the floor tag.
-                break;
             }
         } 
     }

@@ -3,6 +3,7 @@ using UnityEngine;
 public class mainWinLoseControl : MonoBehaviour
 {
     public GameObject sceneSwitchComponent;
+    private bool lost;
 
     // Start is called before the first frame update
     void Start()
@@ -73,6 +74,12 @@ public class mainWinLoseControl : MonoBehaviour
     // the wizard loses!
     private void losePolicy(string reason)
     {
+        // Only the first loss counts: its fog already takes the wizard to that loss's scene.
+        if (lost)
+        {
+            return;
+        }
+        lost = true;
         scoreBoard.reason = reason;
 
         GameObject sceneSwitch = Instantiate(sceneSwitchComponent);

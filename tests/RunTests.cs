@@ -54,6 +54,13 @@ public class RunTests {
         Scenes.Wait(110);
         Assert.Equal("run", Play.Clip(player));
         Assert.Equal(-2, player.transform.position.y, 2);
+
+        // Coming down with one foot on the floor's left end and the other on a fireball, which is no floor.
+        Play.Named("firstFloor").transform.position = new Vector3(479, -4, 0);
+        Object.Instantiate(Play.Find<fireShooter>().bullet, new Vector3(-6.5f, -3.2f, 0), Quaternion.identity);
+        player.jumping = true;
+        Scenes.Wait(1);
+        Assert.False(player.jumping);
     }
 
     [Fact]
@@ -134,6 +141,13 @@ public class RunTests {
         Scenes.Wait(40);
         Assert.False(balloon.isDangerous());
         Assert.Null(Play.Find<bulletAtk>());
+
+        // Up and to the left: the sprite turns with the flight, not toward the opposite quadrant.
+        Play.Tap(-10, 3);
+        Scenes.Wait(1);
+        fireball = Play.Find<bulletAtk>().GetComponent<Rigidbody2D>();
+        Assert.True(fireball.velocity.x < 0 && fireball.velocity.y > 0);
+        Assert.Equal(225, fireball.transform.rotation.eulerAngles.z, 0);
     }
 
     [Fact]
