@@ -14,7 +14,7 @@ public class CameraAutoResize : MonoBehaviour {
     void Start() {
         screenHeight = Screen.height;
         screenWidth = Screen.width;
-        actualRatio = (float)screenWidth / (float)screenHeight;
+        actualRatio = screenWidth / screenHeight;
         if (actualRatio < initRatio) {
             gameObject.GetComponent<Camera>().orthographicSize = orthoSize * initRatio / actualRatio;
         }

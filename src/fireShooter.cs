@@ -34,7 +34,7 @@ public class fireShooter : MonoBehaviour {
         // Recorded after the firing check, so a shot fires on the first step with no touch.
         if (Input.touchCount > 0) {
             lastFrameTouched = true;
-            lastTouchPos = (Vector2)GetComponent<UserInteract>().touchingPosition();
+            lastTouchPos = GetComponent<UserInteract>().touchingPosition();
         }
         else {
             lastFrameTouched = false;
