@@ -15,7 +15,7 @@ public class balloonStateMachine : MonoBehaviour {
 
     // Start is called before the first frame update
     void Start() {
-        state = 0;
+        state = (int)balloonState.norm;
         fire.SetActive(false);
         angryBubbles.SetActive(false);
     }
@@ -29,7 +29,7 @@ public class balloonStateMachine : MonoBehaviour {
     /// Each call sets the fire, the angry sprite and an upward velocity of 3 units per second.
     /// </summary>
     public void transformToIgnited() {
-        state = 1;
+        state = (int)balloonState.ignited;
         fire.SetActive(true);
         GetComponent<SpriteRenderer>().sprite = angryBalloon;
         angryBubbles.SetActive(true);

@@ -14,7 +14,7 @@ public class lollipopStateMachine : MonoBehaviour {
 
     // Start is called before the first frame update
     void Start() {
-        state = 0;
+        state = (int)lollipopState.idle;
         initXScale = transform.localScale;
         // Expects the two lollipop pieces as the first two children, each with lollipopOnDestroy.
         lollipop0 = transform.GetChild(0).gameObject;
