@@ -13,8 +13,7 @@ public class disclaimerControl : MonoBehaviour {
     // FixedUpdate is called once per physics step
     void FixedUpdate() {
         if (GetComponent<UserInteract>().touchedSelf()) {
-            bool notShowing = !disclaimer.activeSelf;
-            disclaimer.SetActive(notShowing);
+            disclaimer.SetActive(!disclaimer.activeSelf);
         }
     }
 }

@@ -23,7 +23,7 @@ public class infiniteRolling : MonoBehaviour {
             Vector3 pos = transform.position;
             pos.x += rollingDist;
             // The clone has this script too, so it spawns its own successor later.
-            GameObject dup = Instantiate(gameObject, pos, Quaternion.identity);
+            Instantiate(gameObject, pos, Quaternion.identity);
             nextReady = true;
         }
         

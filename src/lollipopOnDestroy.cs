@@ -21,9 +21,7 @@ public class lollipopOnDestroy : MonoBehaviour
     /// </summary>
     public GameObject createDebris()
     {
-        Quaternion originalRotation = this.transform.rotation;
-
-        return Instantiate(crushed, this.transform.position, originalRotation);
+        return Instantiate(crushed, this.transform.position, this.transform.rotation);
     }
 
     private void OnDestroy()

@@ -9,10 +9,8 @@ public class scoreTextGetInfo : MonoBehaviour
     void Start()
     {
         // Rounded because integerRender shows integers and reads numberToShow after this Start.
-        int runLength = Mathf.RoundToInt(scoreBoard.runLength);
-        kmDisplay.GetComponent<integerRender>().numberToShow = runLength;
-        int burntCalories = Mathf.RoundToInt(scoreBoard.burntCalories);
-        calorieDisplay.GetComponent<integerRender>().numberToShow = burntCalories;
+        kmDisplay.GetComponent<integerRender>().numberToShow = Mathf.RoundToInt(scoreBoard.runLength);
+        calorieDisplay.GetComponent<integerRender>().numberToShow = Mathf.RoundToInt(scoreBoard.burntCalories);
     }
 
     // Update is called once per frame
