@@ -7,7 +7,7 @@ public class lollipopStateMachine : MonoBehaviour {
     };
     public Sprite cryFaceSprite;
     private int state;
-    private Vector3 initXScale;
+    private Vector3 initScale;
     private GameObject lollipop1;
     private GameObject lollipop0;
 
@@ -15,7 +15,7 @@ public class lollipopStateMachine : MonoBehaviour {
     // Start is called before the first frame update
     void Start() {
         state = (int)lollipopState.idle;
-        initXScale = transform.localScale;
+        initScale = transform.localScale;
         // Expects the two lollipop pieces as the first two children, each with lollipopOnDestroy.
         lollipop0 = transform.GetChild(0).gameObject;
         lollipop1 = transform.GetChild(1).gameObject;
